@@ -88,7 +88,7 @@ namespace LanvaNex
 
         [HarmonyPatch(typeof(AudioController), "GetLoop")]
         [HarmonyPrefix]
-        public static void AddLoops2(AudioController __instance, string loopName)
+        public static void AddLoopsForGetLoop(AudioController __instance, string loopName)
         {
             __instance.Loops.AddRange(addedSfx.Where(x => !__instance.Loops.Contains(x)));
         }
